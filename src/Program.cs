@@ -1,0 +1,23 @@
+/*
+ * Starts the application: enables visual styles and GDI text rendering, then runs FrmMain as the
+ * main window until it closes.
+ */
+using System;
+using System.Windows.Forms;
+
+namespace ChartForms
+{
+    static class Program
+    {
+        /// <summary>
+        /// 應用程式的主要進入點。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmMain());
+        }
+    }
+}

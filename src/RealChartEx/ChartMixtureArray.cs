@@ -1,0 +1,276 @@
+using ChartForms.RealChart;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+namespace ChartForms.RealChartEx
+{
+    class ChartMixtureArray : VerticalPanel
+    {
+        protected ChartMixture[] m_arrChartMixture;
+        public int Length { get { return m_arrChartMixture.Length; } }
+        public ChartMixture this[int index] { get { return m_arrChartMixture[index]; } }
+        public ChartMixture Last() { return m_arrChartMixture.Last(); }
+
+        public ChartMixtureArray()
+        {
+        }
+
+        public void Create(List<string> listTitle, int lineCount)
+        {
+            List<ChartMixture> listChart = new List<ChartMixture>();
+            System.Action act = () =>
+            {
+                foreach (var str in listTitle)
+                {
+                    var chartMixture = new ChartMixture(str, lineCount);
+                    listChart.Add(chartMixture);
+                }
+
+                SuspendLayout();
+                Controls.Clear();
+                m_arrChartMixture = listChart.ToArray();
+                Controls.AddRange(m_arrChartMixture);
+                ResumeLayout(true);
+                _secondTickDatas.Reset();
+            };
+            Invoke(act);
+        }
+
+        public void Sync()
+        {
+            foreach (var i in m_arrChartMixture)
+            {
+                i.chartCtrl.chartCrossMark.CrossMarkChanged += OnCrossMarkChanged;
+                i.LineVisibleChanged += OnLineVisibleChanged;
+                i.chartCtrl.BottomAxis.chartScrollBar.OnBarScrolled += OnAxisXScrolled;
+            }
+        }
+
+
+        int skipSplitterMovedpCnt = 0;
+        private void OnSplitterMoved(object sender, SplitterEventArgs e)
+        {
+            if (skipSplitterMovedpCnt == 0)
+            {
+                skipSplitterMovedpCnt = m_arrChartMixture.Count() - 1;
+                foreach (var i in m_arrChartMixture)
+                {
+                    if (i.splitContainer != sender)
+                        i.splitContainer.SplitterDistance = ((SplitContainer)sender).SplitterDistance;
+                }
+            }
+            else
+                skipSplitterMovedpCnt--;
+        }
+
+        private void OnAxisXScrolled(object sender, EventArgs e)
+        {
+            ChartScrollBar scrollBar = (ChartScrollBar)sender;
+            double min = 0, max = 0;
+            scrollBar.GetParent().BottomAxis.GetMinMax(ref min, ref max);
+            foreach (var i in m_arrChartMixture)
+            {
+                if (i.chartCtrl != scrollBar.GetParent())
+                    i.chartCtrl.BottomAxis.SetMinMax(min, max);
+            }
+        }
+
+        private void OnCrossMarkChanged(object sender, EventArgs e)
+        {
+            ChartCrossMark mark = (ChartCrossMark)sender;
+            float px = 0, py = 0;
+            mark.GetMarkScale(out px, out py);
+            foreach (var i in m_arrChartMixture)
+            {
+                if (i.chartCtrl != mark.GetParent())
+                    i.chartCtrl.chartCrossMark.SetMarkScale(px, py);
+            }
+        }
+
+        private void OnLineVisibleChanged(object sender, int i, bool bVisible)
+        {
+            if (i >= 0)                                                                                                                         
+            {
+                foreach (var chart in m_arrChartMixture)
+                {
+                    if ((object)chart != sender)
+                        chart.SetLineVisible(i, bVisible);
+                }
+            }
+            else
+            {
+                foreach (var chart in m_arrChartMixture)
+                {
+                    if ((object)chart != sender)
+                        chart.SetAllLineVisible(bVisible);
+                }
+            }
+        }
+
+
+        public void Serialize(FileStream fileStream, BinaryFormatter bf)
+        {
+            bf.Serialize(fileStream, (int)m_arrChartMixture.Length);
+            _secondTickDatas.Serialize(fileStream, bf);
+
+            foreach (var i in m_arrChartMixture)
+                i.Serialize(fileStream, bf);
+        }
+
+        public void Deserialize(FileStream fileStream, BinaryFormatter bf)
+        {
+            int cnt = (int)bf.Deserialize(fileStream);
+            Action act = () =>
+            {
+                _secondTickDatas.Deserialize(fileStream, bf);
+
+                SuspendLayout();
+                Controls.Clear();
+
+                List<ChartMixture> listChart = new List<ChartMixture>();
+                for (int i = 0; i < cnt; i++)
+                    listChart.Add(ChartMixture.Deserialize(fileStream, bf));
+
+                m_arrChartMixture = listChart.ToArray();
+                Controls.AddRange(m_arrChartMixture);
+                ResumeLayout(true);
+            };
+            Invoke(act);
+        }
+
+        public void ResetLineCount(int lineCount)
+        {
+            Action act = () =>
+            {
+                foreach (var i in m_arrChartMixture)
+                    i.ResetLineCount(lineCount);
+
+                _secondTickDatas.Reset();
+            };
+            Invoke(act);
+        }
+
+       
+        public void PutData(double[,] data, uint tick) 
+        {
+            int longitudeCnt = data.GetLength(0);
+            double[] arr = new double[longitudeCnt];
+            int iLine = 0;
+            foreach(var i in m_arrChartMixture)
+            {
+                for (int latitudeIdx = 0; latitudeIdx < longitudeCnt; latitudeIdx++)
+                    arr[latitudeIdx] = data[latitudeIdx, iLine];
+                iLine++;
+                i.PutPoints(arr);
+            }
+
+            lock (_secondTickDatas)
+            {
+                _secondTickDatas.Push(tick);
+            }
+        }
+
+        public void RefreshCharts()
+        {
+            Action act = () =>
+            {
+                double min = 0;
+                double max = 0;
+                ChartMixture last = m_arrChartMixture.Last();
+                last.GetAxisXMinMax(ref min, ref max);
+
+                int gap = (int)(max - min);
+
+                max = last.GetPointCount() - 1;
+                min = max - gap;
+                foreach (var chart in m_arrChartMixture)
+                {
+                    chart.SetAxisXMinMax(min, max);
+                }
+            };
+            BeginInvoke(act);
+        }
+
+
+        /// <summary>
+        /// 清空曲线族中所有曲线历史数据
+        /// </summary>
+        public void ClearData()
+        {
+            Action act = () =>
+            {
+                foreach (var chart in m_arrChartMixture)
+                {
+                    chart.ClearPoints();
+                }
+
+                _secondTickDatas.Reset();
+            };
+            BeginInvoke(act);
+        }
+
+
+        /// <summary>
+        /// Tick数据存储的容器
+        /// </summary>
+        private ChartData<uint> _secondTickDatas = new ChartData<uint>();
+
+        /// <summary>
+        /// 获取点的tick数据
+        /// </summary>
+        /// <param name="idx"></param>
+        /// <param name="value"></param>
+        public void GetTickValue(double idx, out uint value)
+        {
+            value = 0;
+            lock (_secondTickDatas)
+            {
+                if (idx >= 0 && idx < _secondTickDatas.GetCount())
+                    value = _secondTickDatas.Get((uint)idx);
+            }
+        }
+
+
+        public void ShowScrollBar(bool bVisible)
+        {
+            Action act = () =>
+            {
+                foreach (var chart in m_arrChartMixture)
+                {
+                    chart.chartCtrl.BottomAxis.chartScrollBar.AutoHide = bVisible;
+                    if (!bVisible)
+                        chart.chartCtrl.BottomAxis.chartScrollBar.Visible = bVisible;
+                }
+            };
+            BeginInvoke(act);
+        }
+
+        public void SetAllLineVisible(bool bVisible)
+        {
+            foreach (var chart in m_arrChartMixture)
+            {
+                chart.SetAllLineVisible(bVisible);
+            }
+        }
+
+        public void SetAxisXMinMax(double min, double max)
+        {
+            foreach (var chart in m_arrChartMixture)
+            {
+                chart.SetAxisXMinMax(min, max);
+            }
+        }
+
+        public void SetListViewWidth(int width)
+        {
+            foreach (var chart in m_arrChartMixture)
+            {
+                chart.splitContainer.SplitterDistance = chart.Width - width;
+            }
+        }
+    }
+}
