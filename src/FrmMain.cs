@@ -658,7 +658,8 @@ namespace ChartForms
             {
                 vsWidth = SystemInformation.VerticalScrollBarWidth;
             }
-            panelPlug.Width = _curLoadPlug.Worker.Form.Width + vsWidth;
+            if (_curLoadPlug != null)
+                panelPlug.Width = _curLoadPlug.Worker.Form.Width + vsWidth;
         }
     }
 }

@@ -17,7 +17,9 @@ namespace ChartForms
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new FrmMain());
+            FrmMain frmMain = new FrmMain();
+            if (!frmMain.IsDisposed)
+                Application.Run(frmMain);
         }
     }
 }

@@ -196,6 +196,8 @@ namespace ChartForms.RealChartEx
 
     private void listView_Resize(object sender, EventArgs e)
     {
+      if (listView.Columns.Count < 3)
+        return;
       listView.Columns[2].Width = listView.ClientSize.Width - listView.Columns[1].Width;
     }
 
