@@ -328,8 +328,8 @@ namespace ChartForms.RealChart
         {
             double min = 0, max = 0;
 
-            // In either automatic mode the range comes from GetSeriesMinMax over the visible
-            // registered lines.
+            // The automatic modes take the range of the visible registered lines: all points, or
+            // only the points in the X window.
             switch (this.m_autoMode)
             {
                 case EAxisAutoModes.NotAutomatic:
@@ -340,7 +340,7 @@ namespace ChartForms.RealChart
                     GetSeriesMinMax(out min, out max);
                     break;
                 case EAxisAutoModes.ScreenAutomatic:
-                    GetSeriesMinMax(out min, out max);
+                    GetSeriesScreenMinMax(out min, out max);
                     break;
             }
             // Integer ticks widen the range to whole numbers; for example, 3.2 to 97.6 becomes 3

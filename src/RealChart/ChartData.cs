@@ -38,7 +38,7 @@ namespace ChartForms.RealChart
         //序列化
         public void Serialize(FileStream fileStream, BinaryFormatter bf)
         {
-            TChartData<T> tChartData;
+            RealChart.TChartData<T> tChartData;
             tChartData.m_pushIdx = m_pushIdx;
             tChartData.maxValue = maxValue;
             tChartData.minValue = minValue;
@@ -62,7 +62,7 @@ namespace ChartForms.RealChart
             this.Reset();
 
             bf.Binder = new ChartDataBinder();
-            TChartData<T> tChartData = (TChartData<T>)bf.Deserialize(fileStream);
+            RealChart.TChartData<T> tChartData = (RealChart.TChartData<T>)bf.Deserialize(fileStream);
             int index = 0;
             foreach (T[] pt in tChartData.m_arrData)
             {
@@ -80,7 +80,7 @@ namespace ChartForms.RealChart
             public override Type BindToType(string assemblyName, string typeName)
             {
                 Type type = Type.GetType(typeName + ", " + assemblyName);
-                if (type == typeof(TChartData<T>) || type == typeof(T[][]) || type == typeof(T[]) || type == typeof(T))
+                if (type == typeof(RealChart.TChartData<T>) || type == typeof(T[][]) || type == typeof(T[]) || type == typeof(T))
                     return type;
                 throw new SerializationException("不允许的类型: " + typeName);
             }

@@ -47,6 +47,7 @@ namespace ChartForms.RealChartEx
                 i.chartCtrl.chartCrossMark.CrossMarkChanged += OnCrossMarkChanged;
                 i.LineVisibleChanged += OnLineVisibleChanged;
                 i.chartCtrl.BottomAxis.chartScrollBar.OnBarScrolled += OnAxisXScrolled;
+                i.splitContainer.SplitterMoved += OnSplitterMoved;
             }
         }
 
