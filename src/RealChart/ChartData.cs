@@ -61,8 +61,11 @@ namespace ChartForms.RealChart
             // Reset clears any existing pages before the file's pages are copied in by position.
             this.Reset();
 
+            // The binder holds for this object only: the caller's formatter reads other types next.
+            SerializationBinder callerBinder = bf.Binder;
             bf.Binder = new ChartDataBinder();
             RealChart.TChartData<T> tChartData = (RealChart.TChartData<T>)bf.Deserialize(fileStream);
+            bf.Binder = callerBinder;
             int index = 0;
             foreach (T[] pt in tChartData.m_arrData)
             {
