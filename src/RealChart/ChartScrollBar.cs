@@ -106,11 +106,12 @@ namespace ChartForms.RealChart
         void OnScroll(object sender, ScrollEventArgs e)
         {
 
-            if (e.NewValue == e.OldValue)
+            // The bar still holds the old value while Scroll is raised; Mono leaves e.OldValue at -1.
+            if (e.NewValue == m_scrollBar.Value)
                 return;
 
             int newValue = e.NewValue;
-            int oldValue = e.OldValue;
+            int oldValue = m_scrollBar.Value;
             int scrollMax = m_scrollBar.Maximum;
             //定位
             #region 根据用户操作和比例关系重新计算转移序列定位的操作
