@@ -137,11 +137,14 @@ namespace ChartForms
                 return;
             }
 
+            // The row whose lists are shown is the one they are written back to.
+            lvwID.LastFocusedItem = lvw.SelectedItems[0];
             RuleManager.RuleItem ri = (RuleManager.RuleItem)lvw.SelectedItems[0].Tag;
             lvwSrc_Load(ri.analyRules);
             lvwDst_Load(ri.processingRules);
             txtID.Text = ri.id.ToString();
             txtIDName.Text = ri.name.ToString();
+            ckbStrictRecvPack.Checked = ri.ruleMode == RuleManager.RuleItem.RuleMode.Strict;
         }
 
         //新建项目
