@@ -240,6 +240,7 @@ namespace ChartForms
             using (FileStream FS = new FileStream(fileName, FileMode.Open))
             {
                 BinaryFormatter f = new BinaryFormatter();
+                f.Binder = new RuleManager.RuleBinder();//只还原规则和图表数据的类型
                 this.ruleItemUsed = (RuleManager.RuleItem)f.Deserialize(FS);
                 this.arrayUserChart.Deserialize(FS, f);
             }
@@ -420,6 +421,7 @@ namespace ChartForms
             FrmRuleSetter FRSetter = new FrmRuleSetter(_ruleManager);
             FRSetter.StartPosition = FormStartPosition.CenterParent;
             FRSetter.ShowDialog();
+            FRSetter.Dispose();
         }
 
         private void miChartShow_Click(object sender, EventArgs e)
@@ -491,7 +493,8 @@ namespace ChartForms
             using (FileStream FS = new FileStream(dlg.FileName, FileMode.Create))
             {
                 BinaryFormatter f = new BinaryFormatter();
-                f.Serialize(FS, this.ruleItemUsed);
+                //还未工作过时没有规则，写入一个空规则，导入时照样读回
+                f.Serialize(FS, this.ruleItemUsed ?? new RuleManager.RuleItem());
                 this.arrayUserChart.Serialize(FS, f);
             }
             MessageBox.Show("保存数据完毕\r\n温馨提示：文件压缩后会显著变小");

@@ -233,13 +233,16 @@ namespace ChartForms
         {
             ProcessingRule obj = new ProcessingRule();
             obj.name = txtDstName.Text;
-            // double.Parse throws FormatException on text that is not a number.
-            obj.a = double.Parse(txtDstA.Text);
+            // Text that is not a number gives a message and null, which the callers check for.
+            if (!double.TryParse(txtDstA.Text, out obj.a) || !double.TryParse(txtDstB.Text, out obj.b))
+            {
+                MessageBox.Show("A和B请输入数字");
+                return null;
+            }
             obj.isIdx_a = ckbDstAIdx.Checked;
             if (obj.isIdx_a)
                 obj.a = (int)obj.a;
             obj.operType = (OperType)cboDstOper.SelectedValue;
-            obj.b = double.Parse(txtDstB.Text);
             obj.isIdx_b = ckbDstBIdx.Checked;
             if (obj.isIdx_b)
                 obj.b = (int)obj.b;
@@ -339,8 +342,10 @@ namespace ChartForms
                 return;
 
             // Chart operands refer to fields by position, so removing a row shifts the index of
-            // every field after it.
+            // every field after it; the rows left are shown with their new index.
             lvwSrc.Items.Remove(lvwSrc.SelectedItems[0]);
+            foreach (ListViewItem lvi in lvwSrc.Items)
+                lvwSrc_Show(lvi);
         }
 
         private void btnModSrc_Click(object sender, EventArgs e)

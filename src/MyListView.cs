@@ -45,6 +45,7 @@ namespace ChartForms
                 else
                     LastFocusedItem = null;
             }
+            base.OnMouseDown(e);
         }
     }
 }

@@ -47,9 +47,9 @@ namespace ChartForms
         }
 
         /// <summary>
-        /// 限制還原時可建立的型別
+        /// 限制還原時可建立的型別（規則文件與圖表數據文件共用）
         /// </summary>
-        private sealed class RuleBinder : SerializationBinder
+        internal sealed class RuleBinder : SerializationBinder
         {
             /// <summary>
             /// Resolves every type named in the stream. An unknown or refused type throws

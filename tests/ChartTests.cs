@@ -43,7 +43,7 @@ namespace ChartForms.Tests
                 var array = ShownArray(form);
                 using (var fs = new FileStream(file, FileMode.Open))
                 {
-                    var f = new BinaryFormatter();
+                    var f = new BinaryFormatter() { Binder = new RuleManager.RuleBinder() };
                     Assert.Equal(9, ((RuleManager.RuleItem)f.Deserialize(fs)).id);
                     array.Deserialize(fs, f);
                 }
@@ -60,6 +60,14 @@ namespace ChartForms.Tests
                 Assert.Equal(5u, tick);
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void RedrawBeforeLayout_WaitsForASize()
+        {
+            // The redraw held back since the constructor runs here, on a control without a width.
+            var ctrl = new ChartCtrl() { Size = new Size(0, 300) };
+            ctrl.EnableRefresh(true);
         }
 
         [Fact]

@@ -40,6 +40,9 @@ namespace ChartForms.Tests
                 }
                 AddId("5", true, 0, "c");
                 AddId("6", false, 1, "d");
+                // A chart operand that is not a number gives a message and adds no row.
+                Find<TextBox>("txtDstB").Text = "";
+                Find<Button>("btnAddDst").PerformClick();
 
                 // Selecting the strict ID after the relaxed one shows its mode, so 修改 keeps it.
                 Find<MyListView>("lvwID").Items[0].Selected = true;

@@ -193,7 +193,7 @@ namespace ChartForms.RealChart
                 return size;
 
             // With decimal ticks every tick label is measured and the widest and tallest are kept.
-            // Otherwise only the label of m_maxValue is measured.
+            // Otherwise the labels of m_maxValue and m_minValue are measured, and the wider is kept.
             if (m_bUseDecimalTick)
             {
                 System.Collections.Generic.IEnumerator<double> enumerate = GeTickValueEnumerator();
@@ -210,6 +210,8 @@ namespace ChartForms.RealChart
             else
             {
                 size = chartTick.CalcSize(g, ValueToLabel(m_maxValue));
+                Size szMin = chartTick.CalcSize(g, ValueToLabel(m_minValue));
+                size.Width = size.Width > szMin.Width ? size.Width : szMin.Width;
             }
             return size;
         }

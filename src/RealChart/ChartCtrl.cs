@@ -237,6 +237,7 @@ namespace ChartForms.RealChart
 
             //还原剪切区域
             g.Clip = oldClip;
+            oldClip.Dispose();
 
             //数值区域绘制边框
                 chartPlot.DrawBorder(g);

@@ -22,6 +22,13 @@ namespace ChartForms.RealChart
         {
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && m_memBitmap != null)
+                m_memBitmap.Dispose();
+            base.Dispose(disposing);
+        }
+
         protected virtual void OnMyReDraw(Graphics g)
         {
         }
@@ -92,7 +99,7 @@ namespace ChartForms.RealChart
         }
 
         /// <summary>
-        /// A hidden control skips the redraw without marking it pending.
+        /// A hidden or zero-sized control skips the redraw without marking it pending.
         /// </summary>
         public void RefreshControl()
         {
@@ -104,8 +111,8 @@ namespace ChartForms.RealChart
                 return;
             }
 
-            //如果本控件不显示则不进行绘制处理
-            if (!Visible)
+            //如果本控件不显示或还没有大小则不进行绘制处理（OnResize得到大小后会再绘制）
+            if (!Visible || Width == 0 || Height == 0)
                 return;
 
             //将图表区用此块内存重绘

@@ -325,7 +325,7 @@ namespace ChartForms.RealChartEx
 
     public uint GetPointCount()
     {
-      return m_arrLineSeries.Last().GetPointCount();
+      return m_arrLineSeries.Length == 0 ? 0 : m_arrLineSeries.Last().GetPointCount();
     }
 
     public void SetAxisXMinMax(double min, double max)

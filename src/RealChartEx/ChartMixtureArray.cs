@@ -32,6 +32,9 @@ namespace ChartForms.RealChartEx
 
                 SuspendLayout();
                 Controls.Clear();
+                if (m_arrChartMixture != null)//旧图表不再使用，释放
+                    foreach (var old in m_arrChartMixture)
+                        old.Dispose();
                 m_arrChartMixture = listChart.ToArray();
                 Controls.AddRange(m_arrChartMixture);
                 ResumeLayout(true);
@@ -136,6 +139,9 @@ namespace ChartForms.RealChartEx
                 for (int i = 0; i < cnt; i++)
                     listChart.Add(ChartMixture.Deserialize(fileStream, bf));
 
+                if (m_arrChartMixture != null)//旧图表不再使用，释放
+                    foreach (var old in m_arrChartMixture)
+                        old.Dispose();
                 m_arrChartMixture = listChart.ToArray();
                 Controls.AddRange(m_arrChartMixture);
                 ResumeLayout(true);
@@ -161,16 +167,17 @@ namespace ChartForms.RealChartEx
             int longitudeCnt = data.GetLength(0);
             double[] arr = new double[longitudeCnt];
             int iLine = 0;
-            foreach(var i in m_arrChartMixture)
-            {
-                for (int latitudeIdx = 0; latitudeIdx < longitudeCnt; latitudeIdx++)
-                    arr[latitudeIdx] = data[latitudeIdx, iLine];
-                iLine++;
-                i.PutPoints(arr);
-            }
-
+            //与ClearData共用一把锁：清空时不会有一半的点写入
             lock (_secondTickDatas)
             {
+                foreach(var i in m_arrChartMixture)
+                {
+                    for (int latitudeIdx = 0; latitudeIdx < longitudeCnt; latitudeIdx++)
+                        arr[latitudeIdx] = data[latitudeIdx, iLine];
+                    iLine++;
+                    i.PutPoints(arr);
+                }
+
                 _secondTickDatas.Push(tick);
             }
         }
@@ -204,12 +211,15 @@ namespace ChartForms.RealChartEx
         {
             Action act = () =>
             {
-                foreach (var chart in m_arrChartMixture)
+                lock (_secondTickDatas)
                 {
-                    chart.ClearPoints();
-                }
+                    foreach (var chart in m_arrChartMixture)
+                    {
+                        chart.ClearPoints();
+                    }
 
-                _secondTickDatas.Reset();
+                    _secondTickDatas.Reset();
+                }
             };
             BeginInvoke(act);
         }
