@@ -185,7 +185,7 @@ namespace ChartForms
             return string.Format("{0:d2}:{1:d2}:{2:d2}", hour, min, sec2);
         }
 
-        private void OnChartUpdated(object sneder, double markIdx)
+        private void OnChartUpdated(object sender, double markIdx)
         {
             UInt32 sec = 0;
             this.arrayUserChart.GetTickValue(markIdx, out sec);
@@ -352,7 +352,7 @@ namespace ChartForms
 
                                             this.BeginInvoke(new EventHandler((a, b) =>
                                             {
-                                                UpdataWorkView(true);
+                                                UpdateWorkView(true);
                                             }));
                                         }
                                         else
@@ -428,9 +428,9 @@ namespace ChartForms
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             ChartMixture cm = (ChartMixture)tsmi.Tag;
-            bool bVisble = tsmi.Checked == true ? false : true;
-            tsmi.Checked = bVisble;
-            cm.Visible = bVisble;
+            bool bVisible = tsmi.Checked == true ? false : true;
+            tsmi.Checked = bVisible;
+            cm.Visible = bVisible;
         }
 
 
@@ -567,7 +567,7 @@ namespace ChartForms
                         "提示");
         }
 
-        private void UpdataWorkView(bool bWork)
+        private void UpdateWorkView(bool bWork)
         {
             arrayUserChart.ShowScrollBar(!bWork);
             miPlugDev.Enabled = !bWork;
@@ -618,7 +618,7 @@ namespace ChartForms
         {
             _threadWork.Stop();
             _workState = WorkState.Halt;
-            UpdataWorkView(false);
+            UpdateWorkView(false);
         }
 
         /// <summary>
@@ -633,14 +633,14 @@ namespace ChartForms
             else
             {
                 _workState = WorkState.Work;
-                UpdataWorkView(true);
+                UpdateWorkView(true);
             }
         }
 
         public void SuspendWork()
         {
             _workState = WorkState.Suspend;
-            UpdataWorkView(false);
+            UpdateWorkView(false);
         }
 
         public bool WriteBuffer(byte[] buffer, int len)

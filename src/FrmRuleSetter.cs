@@ -60,7 +60,7 @@ namespace ChartForms
         #region 通信格式区
 
         // 更新ID
-        private void lwID_Updata(ListViewItem lvi)
+        private void lvwID_Update(ListViewItem lvi)
         {
             // Copies the rows now in lvwSrc and lvwDst into the item. Until this runs, field and
             // chart edits exist only in the list views.
@@ -131,7 +131,7 @@ namespace ChartForms
                 // written back through LastFocusedItem before they are cleared, so they are not
                 // lost.
                 if (lvwID.LastFocusedItem != null)
-                    lwID_Updata(lvwID.LastFocusedItem);
+                    lvwID_Update(lvwID.LastFocusedItem);
                 lvwSrc.Items.Clear();
                 lvwDst.Items.Clear();
                 return;
@@ -408,7 +408,7 @@ namespace ChartForms
             // The selected item's edits are otherwise committed only on deselection, so they are
             // copied in before collecting.
             if (lvwID.SelectedItems.Count > 0)
-                lwID_Updata(lvwID.SelectedItems[0]);
+                lvwID_Update(lvwID.SelectedItems[0]);
             List<RuleManager.RuleItem> ruleItems = lvwID.ToList<RuleManager.RuleItem>();
             // idx follows the loop so the row that fails a check can be selected before the
             // message appears.

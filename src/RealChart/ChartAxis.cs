@@ -111,9 +111,9 @@ namespace ChartForms.RealChart
         /// Adds or removes a line that feeds the automatic range. List.Add accepts the same line
         /// twice, and Remove drops only its first occurrence.
         /// </summary>
-        internal void RegsiterLine(ChartLine chartLine, bool bRegsiter)
+        internal void RegisterLine(ChartLine chartLine, bool bRegister)
         {
-            if (bRegsiter)
+            if (bRegister)
             {
                 m_listRegChartLine.Add(chartLine);
             }
@@ -196,7 +196,7 @@ namespace ChartForms.RealChart
             // Otherwise the labels of m_maxValue and m_minValue are measured, and the wider is kept.
             if (m_bUseDecimalTick)
             {
-                System.Collections.Generic.IEnumerator<double> enumerate = GeTickValueEnumerator();
+                System.Collections.Generic.IEnumerator<double> enumerate = GetTickValueEnumerator();
 
                 while (enumerate.MoveNext())
                 {
@@ -319,7 +319,7 @@ namespace ChartForms.RealChart
             // the step.
             this.RefreshAutoAxis(bFinal);
             this.RefreshTickIncrement();
-            this.RefreshTickStartVaule();
+            this.RefreshTickStartValue();
         }
 
         /// <summary>
@@ -448,7 +448,7 @@ namespace ChartForms.RealChart
         /// 取得所有刻度
         /// </summary>
         /// <returns>刻度列舉值</returns>
-        private System.Collections.Generic.IEnumerator<double> GeTickValueEnumerator()
+        private System.Collections.Generic.IEnumerator<double> GetTickValueEnumerator()
         {
             // Yields the tick values from the first aligned tick up to m_maxValue. Both Draw and
             // the label measurement walk this sequence.
@@ -487,7 +487,7 @@ namespace ChartForms.RealChart
         /// <summary>
         /// 刷新刻度開始值
         /// </summary>
-        private void RefreshTickStartVaule()
+        private void RefreshTickStartValue()
         {
             // The first tick is the smallest multiple of the step at or above the minimum; for
             // example, min -12 with step 20 gives 0.
@@ -507,7 +507,7 @@ namespace ChartForms.RealChart
             {
                 return;
             }
-            // A zero range gets a step of 0, which the enumerator and RefreshTickStartVaule both
+            // A zero range gets a step of 0, which the enumerator and RefreshTickStartValue both
             // treat as a single tick.
             if (m_minValue == m_maxValue)
             {
@@ -634,7 +634,7 @@ namespace ChartForms.RealChart
             // same pixel position.
             chartTitle.Draw(g);
 
-            System.Collections.Generic.IEnumerator<double> enumerate = GeTickValueEnumerator();
+            System.Collections.Generic.IEnumerator<double> enumerate = GetTickValueEnumerator();
             while (enumerate.MoveNext())
             {
                 double iVal = enumerate.Current;

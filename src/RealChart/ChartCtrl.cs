@@ -26,7 +26,7 @@ namespace ChartForms.RealChart
         List<ChartLine> m_listLineSeries = new List<ChartLine>();
 
         //可用部分列表
-        List<ChartChildPart> m_listChartChilPart = new List<ChartChildPart>();
+        List<ChartChildPart> m_listChartChildPart = new List<ChartChildPart>();
 
         public ChartAxis BottomAxis { get { return chartAxis[1]; } }
         public ChartAxis LeftAxis { get { return chartAxis[0]; } }
@@ -52,12 +52,12 @@ namespace ChartForms.RealChart
             chartPlot =  new ChartPlot(this, null, ChartChildPart.Direction.Bottom);
             chartCrossMark = new ChartCrossMark(this, chartPlot);
 
-            m_listChartChilPart.Add(chartTitle);
-            m_listChartChilPart.Add(chartPlot);
+            m_listChartChildPart.Add(chartTitle);
+            m_listChartChildPart.Add(chartPlot);
             for (int i = 0; i < 4; i++)
             {
                 ChartAxis chartAxis = new ChartAxis(this, (ChartChildPart.Direction)i);
-                m_listChartChilPart.Add(chartAxis);
+                m_listChartChildPart.Add(chartAxis);
                 this.chartAxis[i] = chartAxis;
             }
             
@@ -93,7 +93,7 @@ namespace ChartForms.RealChart
                 axisY = LeftAxis;
             }
 
-            series.Regsiter(axisX, axisY, color);
+            series.Register(axisX, axisY, color);
 
             //链入链表，最后一笔
             m_listLineSeries.Add(series);
@@ -109,7 +109,7 @@ namespace ChartForms.RealChart
             // Each series is detached from its axes before the list is cleared.
             foreach (ChartLine l in m_listLineSeries)
             {
-                l.UnRegsiter();
+                l.UnRegister();
             }
             m_listLineSeries.Clear();
 
@@ -149,11 +149,11 @@ namespace ChartForms.RealChart
             Point point = new Point(e.X, e.Y);
             // Only the first part containing the point gets the click, in list order: title, plot,
             // then axes.
-            foreach (ChartChildPart chartChilPart in m_listChartChilPart)
+            foreach (ChartChildPart chartChildPart in m_listChartChildPart)
             {
-                if (chartChilPart.PtInRect(point))
+                if (chartChildPart.PtInRect(point))
                 {
-                    chartChilPart.OnMouseClick(this, e);//不主动refreshControl，外部单独refresh
+                    chartChildPart.OnMouseClick(this, e);//不主动refreshControl，外部单独refresh
                     return;
                 }
             }
@@ -165,11 +165,11 @@ namespace ChartForms.RealChart
             base.OnMouseDoubleClick(e);
 
             Point point = new Point(e.X, e.Y);
-            foreach (ChartChildPart chartChilPart in m_listChartChilPart)
+            foreach (ChartChildPart chartChildPart in m_listChartChildPart)
             {
-                if (chartChilPart.PtInRect(point))
+                if (chartChildPart.PtInRect(point))
                 {
-                    chartChilPart.OnMouseDoubleClick(this, e);//不主动refreshControl，外部单独refresh
+                    chartChildPart.OnMouseDoubleClick(this, e);//不主动refreshControl，外部单独refresh
                     return;
                 }
             }

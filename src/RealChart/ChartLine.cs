@@ -44,29 +44,29 @@ namespace ChartForms.RealChart
         }
         ~ChartLine()
         {
-            UnRegsiter();
+            UnRegister();
         }
 
         /// <summary>
         /// Unregisters first, so a series is never attached to two axis pairs at once. The colour
         /// is set directly here, so it does not trigger a refresh.
         /// </summary>
-        internal void Regsiter(ChartAxis axisX, ChartAxis axisY, Color color)
+        internal void Register(ChartAxis axisX, ChartAxis axisY, Color color)
         {
-            UnRegsiter();
+            UnRegister();
 
             m_chartAxisX = axisX;
             m_chartAxisY = axisY;
             this.color = color;
-            m_chartAxisX.RegsiterLine(this, true);
-            m_chartAxisY.RegsiterLine(this, true);
+            m_chartAxisX.RegisterLine(this, true);
+            m_chartAxisY.RegisterLine(this, true);
         }
-        internal void UnRegsiter()
+        internal void UnRegister()
         { 
             if (m_chartAxisX != null)
-                m_chartAxisX.RegsiterLine(this, false);
+                m_chartAxisX.RegisterLine(this, false);
             if (m_chartAxisY != null)
-                m_chartAxisY.RegsiterLine(this, false);
+                m_chartAxisY.RegisterLine(this, false);
             m_chartAxisX = null;
             m_chartAxisY = null;
         }

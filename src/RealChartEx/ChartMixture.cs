@@ -236,7 +236,7 @@ namespace ChartForms.RealChartEx
       }
     }
 
-    public delegate void ChartUpdatedHandler(object sneder, double markIdx);
+    public delegate void ChartUpdatedHandler(object sender, double markIdx);
     public event ChartUpdatedHandler ChartUpdated;
 
     internal void OnChartUpdated(object sender, EventArgs e)

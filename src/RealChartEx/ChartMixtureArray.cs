@@ -55,12 +55,12 @@ namespace ChartForms.RealChartEx
         }
 
 
-        int skipSplitterMovedpCnt = 0;
+        int skipSplitterMovedCnt = 0;
         private void OnSplitterMoved(object sender, SplitterEventArgs e)
         {
-            if (skipSplitterMovedpCnt == 0)
+            if (skipSplitterMovedCnt == 0)
             {
-                skipSplitterMovedpCnt = m_arrChartMixture.Count() - 1;
+                skipSplitterMovedCnt = m_arrChartMixture.Count() - 1;
                 foreach (var i in m_arrChartMixture)
                 {
                     if (i.splitContainer != sender)
@@ -68,7 +68,7 @@ namespace ChartForms.RealChartEx
                 }
             }
             else
-                skipSplitterMovedpCnt--;
+                skipSplitterMovedCnt--;
         }
 
         private void OnAxisXScrolled(object sender, EventArgs e)

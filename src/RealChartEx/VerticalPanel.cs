@@ -33,10 +33,10 @@ namespace ChartForms.RealChartEx
 
             // Integer division drops the remainder: height 100, gap 1 and three children give
             // (100-2)/3 = 32 each, leaving 2 pixels unused below.
-            Int32 availabaleHeight = ((Height - clearance * (cnt - 1)) / cnt);
+            Int32 availableHeight = ((Height - clearance * (cnt - 1)) / cnt);
             // This floor can push the stack past the panel's bottom edge.
-            if (availabaleHeight < minHeight)
-                availabaleHeight = minHeight;
+            if (availableHeight < minHeight)
+                availableHeight = minHeight;
 
             Int32 locY = 0;
             foreach (Control ctl in Controls)
@@ -45,11 +45,11 @@ namespace ChartForms.RealChartEx
                     continue;
 
                 ctl.SuspendLayout();
-                ctl.Size = new Size(Width, availabaleHeight);
+                ctl.Size = new Size(Width, availableHeight);
                 ctl.Location = new Point(0, locY);
                 ctl.ResumeLayout();
 
-                locY += availabaleHeight + clearance;
+                locY += availableHeight + clearance;
             }
         }
     }
