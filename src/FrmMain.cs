@@ -68,13 +68,13 @@ namespace ChartForms
 
                     strTimeTick = String.Format("时间计数：{0}", FormatTimeTick(_secondTick));
 
-                    var _curRight = _packetManager.RightCnt;
+                    var curRight = _packetManager.RightCnt;
                     uint speed = 0;
-                    if (_curRight != _lastRight)
+                    if (curRight != _lastRight)
                     {
-                        speed = 10000 / (_curRight - _lastRight);
+                        speed = 10000 / (curRight - _lastRight);
                     }
-                    _lastRight = _curRight;
+                    _lastRight = curRight;
                     strSpeed = String.Format("发送速度：{0:f1}ms", speed / 10.0);
 
                     strErrCnt = String.Format("错误计数：{0}", _packetManager.ErrorCnt);

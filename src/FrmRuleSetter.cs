@@ -27,30 +27,30 @@ namespace ChartForms
             lvwDst.Columns.Add("表达式", -2, HorizontalAlignment.Center);
 
             // 操作符
-            List<MicFunc.ItemIntValue> srcObj = new List<MicFunc.ItemIntValue>();
+            List<MicFunc.ItemIntValue> items = new List<MicFunc.ItemIntValue>();
             // The values are cast straight to OperType when saving and back to int when selecting,
             // so they must match OperType's numeric values.
-            srcObj.Add(new MicFunc.ItemIntValue("A + B", 0));
-            srcObj.Add(new MicFunc.ItemIntValue("A - B", 1));
-            srcObj.Add(new MicFunc.ItemIntValue("A * B", 2));
-            srcObj.Add(new MicFunc.ItemIntValue("A / B", 3));
+            items.Add(new MicFunc.ItemIntValue("A + B", 0));
+            items.Add(new MicFunc.ItemIntValue("A - B", 1));
+            items.Add(new MicFunc.ItemIntValue("A * B", 2));
+            items.Add(new MicFunc.ItemIntValue("A / B", 3));
             cboDstOper.DisplayMember = "Text";
             cboDstOper.ValueMember = "Value";
-            cboDstOper.DataSource = srcObj;
+            cboDstOper.DataSource = items;
 
             // 解析类型
-            srcObj = new List<MicFunc.ItemIntValue>();
+            items = new List<MicFunc.ItemIntValue>();
             // Low seven bits give the byte count and 0x80 marks signed. For example, s16 = 0x82
             // gives bSign true and byteCnt 2.
-            srcObj.Add(new MicFunc.ItemIntValue("u8", 0x01));
-            srcObj.Add(new MicFunc.ItemIntValue("u16", 0x02));
-            srcObj.Add(new MicFunc.ItemIntValue("u32", 0x04));
-            srcObj.Add(new MicFunc.ItemIntValue("s8", 0x81));
-            srcObj.Add(new MicFunc.ItemIntValue("s16", 0x82));
-            srcObj.Add(new MicFunc.ItemIntValue("s32", 0x84));
+            items.Add(new MicFunc.ItemIntValue("u8", 0x01));
+            items.Add(new MicFunc.ItemIntValue("u16", 0x02));
+            items.Add(new MicFunc.ItemIntValue("u32", 0x04));
+            items.Add(new MicFunc.ItemIntValue("s8", 0x81));
+            items.Add(new MicFunc.ItemIntValue("s16", 0x82));
+            items.Add(new MicFunc.ItemIntValue("s32", 0x84));
             cboSrcType.DisplayMember = "Text";
             cboSrcType.ValueMember = "Value";
-            cboSrcType.DataSource = srcObj;
+            cboSrcType.DataSource = items;
 
             _ruleManager = ruleManager;
 

@@ -637,14 +637,14 @@ namespace ChartForms.RealChart
             System.Collections.Generic.IEnumerator<double> enumerate = GetTickValueEnumerator();
             while (enumerate.MoveNext())
             {
-                double iVal = enumerate.Current;
+                double tickValue = enumerate.Current;
 
-                int val = ValueToPixPos(iVal);
+                int tickPos = ValueToPixPos(tickValue);
 
-                string sVal = ValueToLabel(iVal);
-                chartTick.Draw(g, val, sVal);
+                string tickString = ValueToLabel(tickValue);
+                chartTick.Draw(g, tickPos, tickString);
 
-                chartGrid.Draw(g, val);
+                chartGrid.Draw(g, tickPos);
             }
             // The scroll bar is repositioned after every axis draw.
             this.chartScrollBar.RefreshPosition();

@@ -12,9 +12,9 @@ namespace ChartForms.RealChart
     /// </summary>
     public class ChartData<T> where T : IComparable
     {
-        private const int COUNT_N = 16;
-        private const uint COUNT_C = 65536;
-        private const uint COUNT_M = 65535;
+        private const int PAGE_BITS = 16;
+        private const uint PAGE_SIZE = 65536;
+        private const uint PAGE_MASK = 65535;
         private T[][] m_arrData;//页表，每一个元素是一个序列页
         /// <summary>
         /// The element count, which is also the next write position.
@@ -101,12 +101,12 @@ namespace ChartForms.RealChart
 
         private uint GetHighIdx(uint idx)
         {
-            return idx >> COUNT_N;
+            return idx >> PAGE_BITS;
         }
 
         private uint GetLowIdx(uint idx)
         {
-            return idx & COUNT_M;
+            return idx & PAGE_MASK;
         }
 
         public uint GetCount()
@@ -133,7 +133,7 @@ namespace ChartForms.RealChart
             // A page is allocated only when the offset wraps to 0. Index 65536 allocates page 1.
             if (low == 0)
             {
-                pData = new T[COUNT_C];
+                pData = new T[PAGE_SIZE];
                 m_arrData[high] = pData;
             }
             else
@@ -168,7 +168,7 @@ namespace ChartForms.RealChart
         /// </summary>
         public void Reset()
         {
- 	        m_arrData = new T[COUNT_C][];
+ 	        m_arrData = new T[PAGE_SIZE][];
             m_pushIdx = 0;
             minValue = default(T);
             maxValue = default(T);
@@ -196,7 +196,7 @@ namespace ChartForms.RealChart
 
             if (idxLow != 0)//如果不是从第0个开始，则先补齐到当前页末尾
             {
-                uint makeUpCnt = COUNT_C - idxLow;
+                uint makeUpCnt = PAGE_SIZE - idxLow;
                 if (makeUpCnt > dealRows)
                     makeUpCnt = dealRows;
 
@@ -209,10 +209,10 @@ namespace ChartForms.RealChart
             }
 
             // At least 65536 rows left means at least one full page remains.
-            while (dealRows >> COUNT_N != 0)
+            while (dealRows >> PAGE_BITS != 0)
             {
                 //维护剩余要处理的行数
-                dealRows -= COUNT_C;
+                dealRows -= PAGE_SIZE;
 
                 //计算出idx对应的高位
                 pData = m_arrData[idxHigh];

@@ -15,7 +15,7 @@ namespace ChartForms.RealChart
 
         bool autoHide;
 
-        public event EventHandler OnBarScrolled;
+        public event EventHandler BarScrolled;
 
         public override bool Visible
         {
@@ -154,8 +154,8 @@ namespace ChartForms.RealChart
             #endregion
 
             // Raised with null event args.
-            if (OnBarScrolled != null)
-                OnBarScrolled(this, null);
+            if (BarScrolled != null)
+                BarScrolled(this, null);
         }
 
 

@@ -45,12 +45,12 @@ namespace ChartForms.RealChartEx
 
         public void Sync()
         {
-            foreach (var i in m_arrChartMixture)
+            foreach (var chart in m_arrChartMixture)
             {
-                i.chartCtrl.chartCrossMark.CrossMarkChanged += OnCrossMarkChanged;
-                i.LineVisibleChanged += OnLineVisibleChanged;
-                i.chartCtrl.BottomAxis.chartScrollBar.OnBarScrolled += OnAxisXScrolled;
-                i.splitContainer.SplitterMoved += OnSplitterMoved;
+                chart.chartCtrl.chartCrossMark.CrossMarkChanged += OnCrossMarkChanged;
+                chart.LineVisibleChanged += OnLineVisibleChanged;
+                chart.chartCtrl.BottomAxis.chartScrollBar.BarScrolled += OnAxisXScrolled;
+                chart.splitContainer.SplitterMoved += OnSplitterMoved;
             }
         }
 
@@ -61,10 +61,10 @@ namespace ChartForms.RealChartEx
             if (skipSplitterMovedCnt == 0)
             {
                 skipSplitterMovedCnt = m_arrChartMixture.Count() - 1;
-                foreach (var i in m_arrChartMixture)
+                foreach (var chart in m_arrChartMixture)
                 {
-                    if (i.splitContainer != sender)
-                        i.splitContainer.SplitterDistance = ((SplitContainer)sender).SplitterDistance;
+                    if (chart.splitContainer != sender)
+                        chart.splitContainer.SplitterDistance = ((SplitContainer)sender).SplitterDistance;
                 }
             }
             else
@@ -76,10 +76,10 @@ namespace ChartForms.RealChartEx
             ChartScrollBar scrollBar = (ChartScrollBar)sender;
             double min = 0, max = 0;
             scrollBar.GetParent().BottomAxis.GetMinMax(ref min, ref max);
-            foreach (var i in m_arrChartMixture)
+            foreach (var chart in m_arrChartMixture)
             {
-                if (i.chartCtrl != scrollBar.GetParent())
-                    i.chartCtrl.BottomAxis.SetMinMax(min, max);
+                if (chart.chartCtrl != scrollBar.GetParent())
+                    chart.chartCtrl.BottomAxis.SetMinMax(min, max);
             }
         }
 
@@ -88,10 +88,10 @@ namespace ChartForms.RealChartEx
             ChartCrossMark mark = (ChartCrossMark)sender;
             float px = 0, py = 0;
             mark.GetMarkScale(out px, out py);
-            foreach (var i in m_arrChartMixture)
+            foreach (var chart in m_arrChartMixture)
             {
-                if (i.chartCtrl != mark.GetParent())
-                    i.chartCtrl.chartCrossMark.SetMarkScale(px, py);
+                if (chart.chartCtrl != mark.GetParent())
+                    chart.chartCtrl.chartCrossMark.SetMarkScale(px, py);
             }
         }
 
@@ -121,8 +121,8 @@ namespace ChartForms.RealChartEx
             bf.Serialize(fileStream, (int)m_arrChartMixture.Length);
             _secondTickDatas.Serialize(fileStream, bf);
 
-            foreach (var i in m_arrChartMixture)
-                i.Serialize(fileStream, bf);
+            foreach (var chart in m_arrChartMixture)
+                chart.Serialize(fileStream, bf);
         }
 
         public void Deserialize(FileStream fileStream, BinaryFormatter bf)
@@ -153,8 +153,8 @@ namespace ChartForms.RealChartEx
         {
             Action act = () =>
             {
-                foreach (var i in m_arrChartMixture)
-                    i.ResetLineCount(lineCount);
+                foreach (var chart in m_arrChartMixture)
+                    chart.ResetLineCount(lineCount);
 
                 _secondTickDatas.Reset();
             };
@@ -164,18 +164,18 @@ namespace ChartForms.RealChartEx
        
         public void PutData(double[,] data, uint tick) 
         {
-            int longitudeCnt = data.GetLength(0);
-            double[] arr = new double[longitudeCnt];
-            int iLine = 0;
+            int lineCount = data.GetLength(0);
+            double[] arr = new double[lineCount];
+            int column = 0;
             //与ClearData共用一把锁：清空时不会有一半的点写入
             lock (_secondTickDatas)
             {
-                foreach(var i in m_arrChartMixture)
+                foreach(var chart in m_arrChartMixture)
                 {
-                    for (int latitudeIdx = 0; latitudeIdx < longitudeCnt; latitudeIdx++)
-                        arr[latitudeIdx] = data[latitudeIdx, iLine];
-                    iLine++;
-                    i.PutPoints(arr);
+                    for (int lineIdx = 0; lineIdx < lineCount; lineIdx++)
+                        arr[lineIdx] = data[lineIdx, column];
+                    column++;
+                    chart.PutPoints(arr);
                 }
 
                 _secondTickDatas.Push(tick);
