@@ -382,7 +382,7 @@ namespace ChartForms
                                             && (_curLoadPlug.Worker.WriteChartPointData(packetArr, processResult) == false))
                                         {
 
-                                            arrayUserChart.PutData(processResult, (UInt32)_secondTick);
+                                            arrayUserChart.PutData(processResult, _secondTick);
                                             refreshFlag = true;
                                         }
                                     }
@@ -428,7 +428,7 @@ namespace ChartForms
         {
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
             ChartMixture cm = (ChartMixture)tsmi.Tag;
-            bool bVisible = tsmi.Checked == true ? false : true;
+            bool bVisible = !tsmi.Checked;
             tsmi.Checked = bVisible;
             cm.Visible = bVisible;
         }

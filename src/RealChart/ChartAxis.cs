@@ -10,7 +10,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using ChartForms.RealChart;
 
 namespace ChartForms.RealChart
 {
@@ -196,7 +195,7 @@ namespace ChartForms.RealChart
             // Otherwise the labels of m_maxValue and m_minValue are measured, and the wider is kept.
             if (m_bUseDecimalTick)
             {
-                System.Collections.Generic.IEnumerator<double> enumerate = GetTickValueEnumerator();
+                IEnumerator<double> enumerate = GetTickValueEnumerator();
 
                 while (enumerate.MoveNext())
                 {
@@ -448,7 +447,7 @@ namespace ChartForms.RealChart
         /// 取得所有刻度
         /// </summary>
         /// <returns>刻度列舉值</returns>
-        private System.Collections.Generic.IEnumerator<double> GetTickValueEnumerator()
+        private IEnumerator<double> GetTickValueEnumerator()
         {
             // Yields the tick values from the first aligned tick up to m_maxValue. Both Draw and
             // the label measurement walk this sequence.
@@ -591,7 +590,7 @@ namespace ChartForms.RealChart
             else
             {
                 // When the range is zero, every value maps to the middle of the axis.
-                iPos = (int)Math.Abs(((m_endPixPos - m_startPixPos) / 2));
+                iPos = Math.Abs((m_endPixPos - m_startPixPos) / 2);
             }
 
             if (this.IsHorizontal())
@@ -634,7 +633,7 @@ namespace ChartForms.RealChart
             // same pixel position.
             chartTitle.Draw(g);
 
-            System.Collections.Generic.IEnumerator<double> enumerate = GetTickValueEnumerator();
+            IEnumerator<double> enumerate = GetTickValueEnumerator();
             while (enumerate.MoveNext())
             {
                 double tickValue = enumerate.Current;

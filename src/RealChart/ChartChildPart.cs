@@ -104,7 +104,7 @@ namespace ChartForms.RealChart
         {
             // Tests bit 0: Bottom (1) and Top (3) are horizontal, and Left (0) and Right (2) are
             // vertical.
-            return (this.m_direction & Direction.Bottom) == 0 ? false : true;
+            return (this.m_direction & Direction.Bottom) != 0;
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace ChartForms.RealChart
         {
             // Tests bit 1: Right (2) and Top (3) are second sides, and Left and Bottom are first
             // sides.
-            return (this.m_direction & Direction.Right) == 0 ? false : true;
+            return (this.m_direction & Direction.Right) != 0;
         }
         /// <summary>
         /// 詢問點是否落在矩齊內

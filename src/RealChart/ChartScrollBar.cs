@@ -53,9 +53,8 @@ namespace ChartForms.RealChart
                 }
                 else
                 {
-                    m_parent.MouseMove -= OnMouseMove; ;
+                    m_parent.MouseMove -= OnMouseMove;
                 }
-                autoHide = value;
             }
         }
         public ChartScrollBar(ChartCtrl chartCtrl, ChartAxis chartAxis)

@@ -56,7 +56,7 @@ namespace ChartForms.RealChart
             OnMyReCopy(g);
 
             //--------------绘制到屏幕--------------
-            e.Graphics.DrawImage(bitmap, 0, 0); ;
+            e.Graphics.DrawImage(bitmap, 0, 0);
             
             //--------------删除相关对象--------------
             g.Dispose();

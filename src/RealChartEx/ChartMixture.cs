@@ -97,7 +97,7 @@ namespace ChartForms.RealChartEx
     public void Serialize(FileStream fileStream, BinaryFormatter bf)
     {
       bf.Serialize(fileStream, chartCtrl.chartTitle.Text);
-      bf.Serialize(fileStream, (int)m_arrLineSeries.Length);
+      bf.Serialize(fileStream, m_arrLineSeries.Length);
 
       foreach (var cl in m_arrLineSeries)
         cl.Data.Serialize(fileStream, bf);

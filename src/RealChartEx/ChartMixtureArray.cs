@@ -101,7 +101,7 @@ namespace ChartForms.RealChartEx
             {
                 foreach (var chart in m_arrChartMixture)
                 {
-                    if ((object)chart != sender)
+                    if (chart != sender)
                         chart.SetLineVisible(i, bVisible);
                 }
             }
@@ -109,7 +109,7 @@ namespace ChartForms.RealChartEx
             {
                 foreach (var chart in m_arrChartMixture)
                 {
-                    if ((object)chart != sender)
+                    if (chart != sender)
                         chart.SetAllLineVisible(bVisible);
                 }
             }
@@ -118,7 +118,7 @@ namespace ChartForms.RealChartEx
 
         public void Serialize(FileStream fileStream, BinaryFormatter bf)
         {
-            bf.Serialize(fileStream, (int)m_arrChartMixture.Length);
+            bf.Serialize(fileStream, m_arrChartMixture.Length);
             _secondTickDatas.Serialize(fileStream, bf);
 
             foreach (var chart in m_arrChartMixture)
