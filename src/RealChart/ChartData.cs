@@ -38,7 +38,7 @@ namespace ChartForms.RealChart
         //序列化
         public void Serialize(FileStream fileStream, BinaryFormatter bf)
         {
-            RealChart.TChartData<T> tChartData;
+            TChartData<T> tChartData;
             tChartData.m_pushIdx = m_pushIdx;
             tChartData.maxValue = maxValue;
             tChartData.minValue = minValue;
@@ -64,7 +64,7 @@ namespace ChartForms.RealChart
             // The binder holds for this object only: the caller's formatter reads other types next.
             SerializationBinder callerBinder = bf.Binder;
             bf.Binder = new ChartDataBinder();
-            RealChart.TChartData<T> tChartData = (RealChart.TChartData<T>)bf.Deserialize(fileStream);
+            TChartData<T> tChartData = (TChartData<T>)bf.Deserialize(fileStream);
             bf.Binder = callerBinder;
             int index = 0;
             foreach (T[] pt in tChartData.m_arrData)
@@ -83,19 +83,10 @@ namespace ChartForms.RealChart
             public override Type BindToType(string assemblyName, string typeName)
             {
                 Type type = Type.GetType(typeName + ", " + assemblyName);
-                if (type == typeof(RealChart.TChartData<T>) || type == typeof(T[][]) || type == typeof(T[]) || type == typeof(T))
+                if (type == typeof(TChartData<T>) || type == typeof(T[][]) || type == typeof(T[]) || type == typeof(T))
                     return type;
                 throw new SerializationException("不允许的类型: " + typeName);
             }
-        }
-
-        private struct TChartData<P>
-        {
-            //!!!!!!!!!!!必须保持与ChartData一致!!!!!!!!!!!!!!
-            public P[][] m_arrData;
-            public uint m_pushIdx;
-            public P maxValue;
-            public P minValue;
         }
         #endregion
 
