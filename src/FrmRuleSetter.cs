@@ -28,12 +28,12 @@ namespace ChartForms
 
             // 操作符
             List<MicFunc.ItemIntValue> items = new List<MicFunc.ItemIntValue>();
-            // The values are cast straight to OperType when saving and back to int when selecting,
-            // so they must match OperType's numeric values.
-            items.Add(new MicFunc.ItemIntValue("A + B", 0));
-            items.Add(new MicFunc.ItemIntValue("A - B", 1));
-            items.Add(new MicFunc.ItemIntValue("A * B", 2));
-            items.Add(new MicFunc.ItemIntValue("A / B", 3));
+            // The values are OperType's, cast straight to OperType when saving and back to int when
+            // selecting.
+            items.Add(new MicFunc.ItemIntValue("A + B", (int)OperType.ADD));
+            items.Add(new MicFunc.ItemIntValue("A - B", (int)OperType.SUB));
+            items.Add(new MicFunc.ItemIntValue("A * B", (int)OperType.MUL));
+            items.Add(new MicFunc.ItemIntValue("A / B", (int)OperType.DIV));
             cboDstOper.DisplayMember = "Text";
             cboDstOper.ValueMember = "Value";
             cboDstOper.DataSource = items;

@@ -150,9 +150,9 @@ namespace ChartForms.RealChartEx
 
       // 设置Y轴模式
       List<ItemInt> items = new List<ItemInt>();
-      items.Add(new ItemInt() { Value = 0, Name = "手动设置" });
-      items.Add(new ItemInt() { Value = 1, Name = "全段自动" });
-      items.Add(new ItemInt() { Value = 2, Name = "屏幕自动" });
+      items.Add(new ItemInt() { Value = (int)ChartAxis.EAxisAutoModes.NotAutomatic, Name = "手动设置" });
+      items.Add(new ItemInt() { Value = (int)ChartAxis.EAxisAutoModes.FullAutomatic, Name = "全段自动" });
+      items.Add(new ItemInt() { Value = (int)ChartAxis.EAxisAutoModes.ScreenAutomatic, Name = "屏幕自动" });
       cboYMode.ValueMember = "Value";
       cboYMode.DisplayMember = "Name";
       cboYMode.DataSource = items;
@@ -165,7 +165,7 @@ namespace ChartForms.RealChartEx
 
     private void RefreshYMode()
     {
-      if ((int)cboYMode.SelectedValue == 0)
+      if ((ChartAxis.EAxisAutoModes)cboYMode.SelectedValue == ChartAxis.EAxisAutoModes.NotAutomatic)
       {
         double min = 0; double max = 0;
         m_chartAxisY.GetMinMax(ref min, ref max);
