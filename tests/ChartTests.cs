@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using ChartForms.RealChart;
@@ -60,6 +61,26 @@ namespace ChartForms.Tests
                 Assert.Equal(5u, tick);
             }
             File.Delete(file);
+        }
+
+        [Fact]
+        public void XScrollBar_ShowsPastTheLastPoint_ThumbAtTheEnd()
+        {
+            using (var form = new Form())
+            {
+                var array = ShownArray(form);
+                array.Create(new List<string>() { "和" }, 1);
+                for (uint i = 0; i < 300; i++)
+                    array.PutData(new double[,] { { i } }, i);
+                array.SetAxisXMinMax(400, 500);
+                var ctrl = array[0].chartCtrl;
+                Rectangle plot = ctrl.chartPlot.GetRect();
+
+                ctrl.BottomAxis.chartScrollBar.OnMouseMove(ctrl, new MouseEventArgs(MouseButtons.None, 0, plot.Left + 5, plot.Bottom - 2, 0));
+
+                var bar = ctrl.Controls.OfType<HScrollBar>().Single(b => b.Visible);
+                Assert.Equal(bar.Maximum, bar.Value);
+            }
         }
 
         [Fact]

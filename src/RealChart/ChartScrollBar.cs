@@ -194,11 +194,12 @@ namespace ChartForms.RealChart
             m_scrollBar.Maximum = max - 1;
 
             // Mirrored for vertical bars. With the numbers above, the vertical value is 100 - 10 -
-            // 20 = 70. A window that reaches past the series maximum puts the thumb at the top.
+            // 20 = 70. A window that reaches past the series maximum puts the thumb at the top; a
+            // horizontal window that starts past the series end puts it at the end.
             if (!m_attachAxis.IsHorizontal())
                 m_scrollBar.Value = Math.Max(0, max - 10 - value);
             else
-                m_scrollBar.Value = value;
+                m_scrollBar.Value = Math.Min(value, max - 1);
         }
 
         internal void RefreshPosition()
