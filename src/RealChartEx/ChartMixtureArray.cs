@@ -32,15 +32,23 @@ namespace ChartForms.RealChartEx
 
                 SuspendLayout();
                 Controls.Clear();
-                if (m_arrChartMixture != null)//旧图表不再使用，释放
-                    foreach (var old in m_arrChartMixture)
-                        old.Dispose();
-                m_arrChartMixture = listChart.ToArray();
-                Controls.AddRange(m_arrChartMixture);
+                SetCharts(listChart);
                 ResumeLayout(true);
                 _secondTickDatas.Reset();
             };
             Invoke(act);
+        }
+
+        /// <summary>
+        /// 换上新的图表，旧图表不再使用，释放
+        /// </summary>
+        private void SetCharts(List<ChartMixture> listChart)
+        {
+            if (m_arrChartMixture != null)
+                foreach (var old in m_arrChartMixture)
+                    old.Dispose();
+            m_arrChartMixture = listChart.ToArray();
+            Controls.AddRange(m_arrChartMixture);
         }
 
         public void Sync()
@@ -139,11 +147,7 @@ namespace ChartForms.RealChartEx
                 for (int i = 0; i < cnt; i++)
                     listChart.Add(ChartMixture.Deserialize(fileStream, bf));
 
-                if (m_arrChartMixture != null)//旧图表不再使用，释放
-                    foreach (var old in m_arrChartMixture)
-                        old.Dispose();
-                m_arrChartMixture = listChart.ToArray();
-                Controls.AddRange(m_arrChartMixture);
+                SetCharts(listChart);
                 ResumeLayout(true);
             };
             Invoke(act);
